@@ -70,6 +70,10 @@ namespace 簡易付箋 {
             System.AppDomain.CurrentDomain.AssemblyResolve += new System.ResolveEventHandler(Resolve);
         }
         
+        private static void HandleException(object sender, System.UnhandledExceptionEventArgs e) {
+            System.Console.Error.WriteLine(e.ExceptionObject);
+        }
+        
         [System.STAThreadAttribute()]
         public static void Main(string[] args) {
             起動(args);
